@@ -5,7 +5,7 @@ public class PlayerCollision : MonoBehaviour
      /// <summary>
      /// Checks a one-unit box centred on this object; any collider other than its own counts.
      /// </summary>
-     bool IsColliding()
+     public bool IsColliding()
     {
         Vector2 topRight = transform.position - new Vector3(0.5f, 0.5f, 0f); 
         Vector2 bottomLeft = transform.position + new Vector3(0.5f, 0.5f, 0f);
@@ -26,7 +26,7 @@ public class PlayerCollision : MonoBehaviour
     /// <summary>
     /// Probes only the dominant axis, half a movement step ahead; ties between x and y probe y.
     /// </summary>
-    bool IsMovingAgainstCollider(Vector3 movement)
+    public bool IsMovingAgainstCollider(Vector3 movement)
     {
         Vector2 currentPos = transform.position;
 

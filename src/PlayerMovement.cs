@@ -5,6 +5,7 @@ public class PlayerMovement : MonoBehaviour
     public float moveSpeed = 5f;
     public Animator animator;
     public SpriteRenderer spriteRenderer;
+    public PlayerCollision playerCollision;
     public string lastScene = "2";
 
     public Vector3 maxScale = new Vector3(2f, 2f, 2f);
@@ -38,7 +39,10 @@ public class PlayerMovement : MonoBehaviour
         // Normalising stops diagonal input from moving faster than straight input.
         Vector3 movement = new Vector3(moveHorizontal, moveVertical, 0f).normalized;
  
-        transform.Translate(movement * moveSpeed * Time.deltaTime);
+        if (!playerCollision.IsMovingAgainstCollider(movement))
+        {
+            transform.Translate(movement * moveSpeed * Time.deltaTime);
+        }
 
         // Speed is the sum of raw axes, so diagonal input gives 2, not 1.
         animator.SetFloat("Speed", Mathf.Abs(moveHorizontal) + Mathf.Abs(moveVertical));

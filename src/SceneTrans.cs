@@ -12,7 +12,8 @@ public class SceneTrans : MonoBehaviour
     {
         if (other.CompareTag("Player") && !other.isTrigger) // Kdy narazi jakykoliv GameObject Player tagem
         {
-            // The coroutine runs on this object, which the load unloads unless it persists.
+            // The coroutine runs on this object, so it is kept through the load.
+            DontDestroyOnLoad(gameObject);
             StartCoroutine(LoadSceneAsync(sceneToLoad, other.gameObject)); // Async funkce
         }
     }
@@ -32,5 +33,6 @@ public class SceneTrans : MonoBehaviour
 
         // Nastavit pozici spawn pointu
         player.transform.position = spawnPoint.position;
+        Destroy(gameObject);
     }
 }
