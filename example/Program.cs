@@ -31,7 +31,9 @@ public static class Program
             door.AddComponent<Collider2D>().isTrigger = true;
             var trans = door.AddComponent<SceneTrans>();
             trans.sceneToLoad = "2";
-            trans.spawnPoint = Add("spawn", 0, 5).transform;
+            var spawn = Add("spawn", 0, 5);
+            GameObject.DontDestroyOnLoad(spawn);
+            trans.spawnPoint = spawn.transform;
         };
         SceneManager.builders["2"] = () =>
         {
