@@ -7,10 +7,10 @@ public class PlayerCollision : MonoBehaviour
      /// </summary>
      public bool IsColliding()
     {
-        Vector2 topRight = transform.position - new Vector3(0.5f, 0.5f, 0f); 
-        Vector2 bottomLeft = transform.position + new Vector3(0.5f, 0.5f, 0f);
+        Vector2 bottomLeft = transform.position - new Vector3(0.5f, 0.5f, 0f); 
+        Vector2 topRight = transform.position + new Vector3(0.5f, 0.5f, 0f);
 
-        Collider2D[] colliders = Physics2D.OverlapAreaAll(topRight, bottomLeft);
+        Collider2D[] colliders = Physics2D.OverlapAreaAll(bottomLeft, topRight);
 
         foreach (Collider2D collider in colliders)
         {
